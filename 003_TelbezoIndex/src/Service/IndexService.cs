@@ -3,10 +3,12 @@ using Google.Protobuf.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Telbezo.Index.DataPreparation;
-using Telbezo.Index.NameNormalization;
 using Telbezo.Index.Service.Model;
 using Telbezo.Index.Store;
 using Telbezo.Index.Store.Model;
+using AttributeType = Telbezo.Index.Service.Model.AttributeType;
+using IndexAttribute = Telbezo.Index.Service.Model.IndexAttribute;
+using Origin = Telbezo.Index.Service.Model.Origin;
 
 namespace Telbezo.Index.Service
 {

@@ -6,9 +6,12 @@ namespace Telbezo.Index.Store.Model;
 /// </summary>
 public enum AttributeType {
     None = 0,
-    Familyname = 2,
-    Givenname = 4,
-    Ssn = 8,
+    Familyname = 1,
+    Givenname = 2,
+    Ssn = 3,
+    Street = 4,
+    City = 5,
+    Postcode = 6,
     Email = 9,
     Phone = 10,
     IndexYear = 11
