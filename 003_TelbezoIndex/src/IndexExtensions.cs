@@ -12,4 +12,12 @@ public static class IndexExtensions {
         return attributes?.Where(x => x.Type == type).Select(x => x.Value).FirstOrDefault() ?? string.Empty;
     }
     
+    /// <summary>
+    /// An unset likeness (Undefined) stands for MaybeEqual, the weakest likeness that a search
+    /// returns; a set one is returned as it is.
+    /// </summary>
+    public static Likeness OrDefault(this Likeness likeness) {
+        return likeness == Likeness.Undefined ? Likeness.MaybeEqual : likeness;
+    }
+    
 }
