@@ -50,7 +50,7 @@ public class Program : ProgramBase
         // per-request state between uses.
         services.AddDbContextPool<IndexContext>(options =>
         {
-            options.UseSqlServer(configuration.GetConnectionString("IndexDatabase"));
+            IndexContext.UseDatabase(options, configuration.GetConnectionString("IndexDatabase"));
         }, 1024);
 
         services.AddTransient<DataPreparator>();

@@ -13,11 +13,25 @@ public class IndexContext : DbContext {
     /// </summary>
     public static IndexContext Create(string cs) {
         var dbContextOptions = new DbContextOptionsBuilder<IndexContext>()
-            .ConfigureWarnings(x => x.Throw(RelationalEventId.MultipleCollectionIncludeWarning))
-            .UseSqlServer(cs)
-            .Options;
-        var context = new IndexContext(dbContextOptions);
+            .ConfigureWarnings(x => x.Throw(RelationalEventId.MultipleCollectionIncludeWarning));
+        UseDatabase(dbContextOptions, cs);
+        var context = new IndexContext(dbContextOptions.Options);
         return context;
+    }
+
+    /// <summary>
+    /// Applies the provider for a connection string: Npgsql where it is in Npgsql's form (PostgreSQL stands
+    /// in for SQL Server where none runs), SQL Server otherwise.
+    /// </summary>
+    public static DbContextOptionsBuilder UseDatabase(DbContextOptionsBuilder options, string cs) {
+        if (cs?.StartsWith("Host=", StringComparison.OrdinalIgnoreCase) != true) {
+            return options.UseSqlServer(cs);
+        }
+
+        // The code writes DateTime.Now and DateTimeOffset.Now; the snapshot holds SQL Server's annotations.
+        AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+        return options.UseNpgsql(cs)
+            .ConfigureWarnings(x => x.Ignore(RelationalEventId.PendingModelChangesWarning));
     }
 
     public IndexContext(DbContextOptions<IndexContext> options) :  base(options) {}
