@@ -82,8 +82,10 @@ public class Program : ProgramBase
             
         services.AddApiAuthentication(config);
         
+        // The protobuf formatter comes after the JSON one, which stays the default.
         services.AddControllers()
-            .AddNewtonsoftJson();
+            .AddNewtonsoftJson()
+            .AddMvcOptions(options => options.OutputFormatters.Add(new ProtobufOutputFormatter()));
     }
 
     public override void ConfigureApplication(WebApplication app, IConfiguration configuration, IServiceProvider services)
