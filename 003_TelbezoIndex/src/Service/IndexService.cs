@@ -132,7 +132,7 @@ namespace Telbezo.Index.Service
 
         public void LinkIds(LinkIdsRequest request)
         {
-            if (request.A == request.B)
+            if (Equals(request.A, request.B))
             {
                 throw new InvalidOperationException();
             }
@@ -209,7 +209,7 @@ namespace Telbezo.Index.Service
 
         public void UnLinkIds(LinkIdsRequest request)
         {
-            if (request.A == request.B)
+            if (Equals(request.A, request.B))
             {
                 throw new InvalidOperationException();
             }
