@@ -36,6 +36,9 @@ public class IndexApiTests(ServiceFixture service)
         (await service.Post("GetIdAllRefs", new { origin = Origin(provider), entityName = "person", onlyLinkedWith = onlyLinkedWith == null ? null : Origin(onlyLinkedWith) }))!
             .AsArray().Select(x => (string)x).Order().ToArray();
 
+    private async Task<string[]> Unlinked(long since) =>
+        (await service.Post("GetUnlikedIds", new { since = new { seconds = since }, origin = Origin("crm"), entityName = "person" }))!.AsArray().Select(x => (string)x).Order().ToArray();
+
     private Task<JsonNode> Candidates() =>
         service.Post("GetMatchCandidates", new { originSource = Origin("crm"), originTarget = Origin("erp"), entityName = "person" });
 
@@ -82,9 +85,16 @@ public class IndexApiTests(ServiceFixture service)
         await Link("crm", "p1", "erp", "e1");
         await Link("crm", "p1", "erp", "e1", "UnLinkIds");
         Assert.Equal([""], await GetIds("crm", "erp", "p1"));
-        var unlinked = (await service.Post("GetUnlikedIds", new { since = new { seconds = since }, origin = Origin("crm"), entityName = "person" }))!.AsArray().Select(x => (string)x);
+        var unlinked = await Unlinked(since);
         Assert.Contains("p1", unlinked);
         Assert.Contains("e1", unlinked);
+
+        // Entries that came into one entity through a third, while their pair was stored already.
+        await Link("crm", "p2", "erp", "e2", "UnLinkIds");
+        await Link("crm", "p2", "hr", "h2");
+        await Link("erp", "e2", "hr", "h2");
+        await Link("crm", "p2", "erp", "e2", "UnLinkIds");
+        Assert.Equal([""], await GetIds("crm", "erp", "p2"));
     }
 
     [Fact]

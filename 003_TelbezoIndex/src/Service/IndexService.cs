@@ -230,8 +230,9 @@ namespace Telbezo.Index.Service
             if (_context.IndexEntryNoLinks.Where(x => x.LesserId == noLink.LesserId && x.GreaterId == noLink.GreaterId).FirstOrDefault() == null)
             {
                 _context.IndexEntryNoLinks.Add(noLink);
-                _context.SaveChanges();
             }
+
+            _context.SaveChanges();
         }
 
         public string[] GetUnlikedIds(GetUnlikedIdsRequest request)
