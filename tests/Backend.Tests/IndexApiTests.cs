@@ -156,6 +156,13 @@ public class IndexApiTests(ServiceFixture service)
         await Link("crm", "p2", "erp", "e1");
         Assert.Equal(["e1"], await GetIds("crm", "erp", "p2"));
         Assert.Equal(["p2"], await AllRefs("crm"));
+
+        // The replaced entry takes part in a "not the same" pair, as its greater id.
+        await Person("hr", "x1");
+        await Link("crm", "p3", "erp", "e3");
+        await Link("hr", "x1", "crm", "p3", "UnLinkIds");
+        await Link("crm", "p4", "erp", "e3");
+        Assert.Equal(["e3"], await GetIds("crm", "erp", "p4"));
     }
 
     [Fact]

@@ -545,6 +545,7 @@ namespace Telbezo.Index.Service
             {
                 foreach (var indexEntry in indexEntries)
                 {
+                    _context.IndexEntryNoLinks.RemoveRange(_context.IndexEntryNoLinks.Where(x => x.LesserId == indexEntry.Id || x.GreaterId == indexEntry.Id));
                     _context.IndexEntries.Remove(indexEntry);
                 }
 
