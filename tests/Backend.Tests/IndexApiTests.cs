@@ -173,6 +173,25 @@ public class IndexApiTests(ServiceFixture service)
         await Link("crm", "p1", "hr", "h1");
         Assert.Equal(["f1"], await GetIds("crm", "fin", "p1"));
         Assert.Equal(["e1"], await GetIds("hr", "erp", "h1"));
+
+        // On a database of its own the ids are known: entity 1 {p1 = entry 1, e1} merges into entity 2,
+        // and entry 1's "not the same" pair with x1 must not be copied onto entry 2 (e1).
+        var fresh = new ServiceFixture();
+        await fresh.InitializeAsync();
+        try
+        {
+            var tests = new IndexApiTests(fresh);
+            await tests.Link("crm", "p1", "erp", "e1");
+            await tests.Link("hr", "h1", "fin", "f1");
+            await tests.Link("hr", "h1", "pay", "g1");
+            await tests.Link("crm", "p1", "crm", "x1", "UnLinkIds");
+            await tests.Link("crm", "p1", "hr", "h1");
+            Assert.Equal(["p1", "x1"], await tests.Unlinked(0));
+        }
+        finally
+        {
+            await fresh.DisposeAsync();
+        }
     }
 
     [Fact]

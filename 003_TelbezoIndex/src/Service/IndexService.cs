@@ -763,9 +763,8 @@ namespace Telbezo.Index.Service
             var remove = entities[1];
             var mergeInto = entities[0];
 
-            var nolinkGreater = _context.IndexEntryNoLinks.Where(x => x.LesserId == remove.Id).ToArray().Select(x => IndexEntryNoLink.Create(x.GreaterId, mergeInto.Id)).ToList();
-            var nolinkLesser = _context.IndexEntryNoLinks.Where(x => x.GreaterId == remove.Id).ToArray().Select(x => IndexEntryNoLink.Create(x.LesserId, mergeInto.Id)).ToList();
-            _context.IndexEntryNoLinks.AddRange(nolinkGreater.Union(nolinkLesser));
+            // The "not the same" pairs hold entry ids, and the entries keep their ids when they
+            // move, so the pairs of the removed entity's entries follow them into mergeInto.
 
             // Moves the entries across one by one. ToArray takes a copy first, so removing items
             // from the collection does not break the enumeration.
