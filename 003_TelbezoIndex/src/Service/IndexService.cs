@@ -185,8 +185,8 @@ namespace Telbezo.Index.Service
                 return;
             }
 
-            // Both entries are already linked. Entries that share an entity need no change;
-            // otherwise their two entities are merged.
+            // Both entries are already linked. Entries that share an entity keep it and only their
+            // UpdatedAt is saved; otherwise their two entities are merged.
             if (entryA.EntityId != null && entryB.EntityId != null)
             {
                 if (entryA.EntityId != entryB.EntityId)
@@ -194,6 +194,7 @@ namespace Telbezo.Index.Service
                     Merge(entryA, entryB);
                 }
 
+                _context.SaveChanges();
                 return;
             }
 
