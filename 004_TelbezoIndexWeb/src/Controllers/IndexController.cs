@@ -36,15 +36,13 @@ public class IndexController : Controller
     [HttpPost("GetIds")]
     public GetIdsResult GetIds([FromBody] GetIdsRequest request)
     {
-        var ids = _indexService.GetIds(request);
-        return ids;
+        return _indexService.GetIds(request);
     }
     
     [HttpPost("GetIdAllRefs")]
     public string[] GetIdAllRefs([FromBody] GetIdAllRefsRequest request)
     {
-        var strings = _indexService.GetIdAllRefs(request);
-        return strings;
+        return _indexService.GetIdAllRefs(request);
     }
     
     [HttpPost("LinkIds")]
@@ -116,11 +114,10 @@ public class IndexController : Controller
     }
     
     /// <summary>
-    /// Despite its name, this PUT action stores a new trailing point for the origin; it keeps the
-    /// route of the GET but differs by verb and parameters.
+    /// Stores a new trailing point for the origin, on the route of the GET.
     /// </summary>
     [HttpPut("{origin}/TrailingPoint")]
-    public void GetTrailingPoint(string origin, [FromBody] DateTime date)
+    public void SetTrailingPoint(string origin, [FromBody] DateTime date)
     {
         var o = Origin.FromName(origin);
         _indexService.SetTrailingPoint(o, date);
