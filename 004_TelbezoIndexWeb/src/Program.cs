@@ -33,8 +33,7 @@ public class Program : ProgramBase
         }
         else
         {
-            var p = new Program();
-            p.Run(args);
+            new Program().Run(args);
         }
     }
 
