@@ -247,8 +247,8 @@ namespace Telbezo.Index.Service
             DateTime since = request.Since != null ? request.Since.ToDateTime().ToLocalTime() : DateTime.MinValue;
             // Returns the ref ids of every entry that appears in a "not the same" pair created
             // since the given time, whatever its origin.
-            var nlEntries = _context.IndexEntryNoLinks.Where(nl => nl.Created >= since);
-            var entries = nlEntries.SelectMany(nl => _context.IndexEntries, (nl, ie) => new { nl, ie })
+            var noLinks = _context.IndexEntryNoLinks.Where(nl => nl.Created >= since);
+            var entries = noLinks.SelectMany(nl => _context.IndexEntries, (nl, ie) => new { nl, ie })
                 .Where(h => h.nl.GreaterId == h.ie.Id || h.nl.LesserId == h.ie.Id)
                 .Select(h => h.ie.RefId).Distinct();
 
@@ -274,14 +274,14 @@ namespace Telbezo.Index.Service
 
                 // Each pass looks at the oldest unmatched change from the source origin. A pass
                 // that finds no candidates stamps that entry's UpdatedAt below, so
-                // FindIndexAttributeIdToMatch moves on to the next entry in the next pass.
-                int attributeIdToMatch = FindIndexAttributeIdToMatch(request.OriginSource, request.OriginTarget);
-                if (attributeIdToMatch < 0)
+                // FindIndexEntryIdToMatch moves on to the next entry in the next pass.
+                int entryIdToMatch = FindIndexEntryIdToMatch(request.OriginSource, request.OriginTarget);
+                if (entryIdToMatch < 0)
                 {
                     return result;
                 }
 
-                var matchEntity = _context.IndexEntries.Where(x => x.Id == attributeIdToMatch)
+                var matchEntry = _context.IndexEntries.Where(x => x.Id == entryIdToMatch)
                    .Include(x => x.Attributes)
                    .Include(x => x.IndexGroups)
                    .Include(x => x.Origin)
@@ -289,10 +289,10 @@ namespace Telbezo.Index.Service
 
                 // Ids stored in "not the same" pairs with this entry in either slot; these entries
                 // are left out of the candidates.
-                int[] linkedEntries = _context.IndexEntryNoLinks.Where(x => x.LesserId == attributeIdToMatch).Select(x => x.GreaterId).ToArray().Union(
-                                      _context.IndexEntryNoLinks.Where(x => x.GreaterId == attributeIdToMatch).Select(x => x.LesserId).ToArray()).ToArray();
+                int[] noLinkEntryIds = _context.IndexEntryNoLinks.Where(x => x.LesserId == entryIdToMatch).Select(x => x.GreaterId).ToArray().Union(
+                                       _context.IndexEntryNoLinks.Where(x => x.GreaterId == entryIdToMatch).Select(x => x.LesserId).ToArray()).ToArray();
 
-                var candidateEntries = GetCandidates(matchEntity.IndexGroups.Select(x => (x.Type, x.Value)).ToArray(), request.EntityName, request.OriginTarget?.Tenant, request.OriginTarget?.Provider, linkedEntries);
+                var candidateEntries = GetCandidates(matchEntry.IndexGroups.Select(x => (x.Type, x.Value)).ToArray(), request.EntityName, request.OriginTarget?.Tenant, request.OriginTarget?.Provider, noLinkEntryIds);
 
                 // remove the ids which are already linked!
                 var entityIds = candidateEntries.SelectMany(x => x.Value).Where(x => x.EntityId != null).Select(x => x.EntityId.Value).Distinct().ToList();
@@ -300,18 +300,18 @@ namespace Telbezo.Index.Service
                 {
                     int originId = GetOriginId(request.OriginSource, true);
                     var alreadyLinked = _context.IndexEntries.Where(x => x.OriginId == originId).Where(x => x.EntityId != null).Where(x => entityIds.Contains(x.EntityId.Value)).Select(x => x.EntityId).ToArray();
-                    foreach (var entry in candidateEntries)
+                    foreach (var group in candidateEntries)
                     {
-                        foreach (var entryEntry in entry.Value.Where(x => x.EntityId.HasValue && alreadyLinked.Contains(x.EntityId.Value)).ToList())
+                        foreach (var linkedEntry in group.Value.Where(x => x.EntityId.HasValue && alreadyLinked.Contains(x.EntityId.Value)).ToList())
                         {
-                            entry.Value.Remove(entryEntry);
+                            group.Value.Remove(linkedEntry);
                         }
                     }
                 }
 
-                var candidates = CalcLikeness(matchEntity.Attributes.Select(x => x.AsServiceAttribute()), candidateEntries);
+                var candidates = CalcLikeness(matchEntry.Attributes.Select(x => x.AsServiceAttribute()), candidateEntries);
 
-                var indexId = ConvertStoreToService(matchEntity);
+                var indexId = ConvertStoreToService(matchEntry);
                 result.Candidates.AddRange(candidates.Select(x => new MatchCandidate() { Likeness = x.Item1, IdA = indexId, IdB = x.Item2 }));
                 if (result.Candidates.Any())
                 {
@@ -321,7 +321,7 @@ namespace Telbezo.Index.Service
                 // Marks this entry as processed. Its attributes are then no longer newer than
                 // UpdatedAt, so it drops out of the next lookup; without this the loop would pick
                 // the same entry again until the cap.
-                matchEntity.UpdatedAt = DateTimeOffset.Now;
+                matchEntry.UpdatedAt = DateTimeOffset.Now;
                 _context.SaveChanges();
             }
         }
@@ -396,12 +396,12 @@ namespace Telbezo.Index.Service
             }
             var matchingEntriesWithNoLink = matchingEntries.Where(x => _context.IndexEntryNoLinks.Any(xx => xx.GreaterId == x.Id || xx.LesserId == x.Id)).ToArray();
             // Equal hits that take part in a "not the same" pair are lowered to AlmostEqual.
-            var lidsWithActiveMatchNoIlnks = result.Ids.Where(x => x.Likeness == Likeness.Equal).ToArray();
-            foreach (var lidWithActiveMatchNoIlnk in lidsWithActiveMatchNoIlnks)
+            var equalIds = result.Ids.Where(x => x.Likeness == Likeness.Equal).ToArray();
+            foreach (var equalId in equalIds)
             {
-                if (matchingEntriesWithNoLink.Any(x => x.RefId == lidWithActiveMatchNoIlnk.RefId.Value && x.OriginId == GetOriginId(lidWithActiveMatchNoIlnk.Origin)))
+                if (matchingEntriesWithNoLink.Any(x => x.RefId == equalId.RefId.Value && x.OriginId == GetOriginId(equalId.Origin)))
                 {
-                    lidWithActiveMatchNoIlnk.Likeness = Likeness.AlmostEqual;
+                    equalId.Likeness = Likeness.AlmostEqual;
                 }
             }
             return result;
@@ -561,15 +561,15 @@ namespace Telbezo.Index.Service
 
             // Creates a bare entry with no attributes when the id is not indexed yet, so it can be
             // linked before any attributes arrive.
-            var entryA = _context.IndexEntries.EqualsId(id).Include(x => x.Attributes).FirstOrDefault();
-            if (entryA == null)
+            var entry = _context.IndexEntries.EqualsId(id).Include(x => x.Attributes).FirstOrDefault();
+            if (entry == null)
             {
-                entryA = new Store.Model.IndexEntry() { RefId = id.RefId.Value, OriginId = originId, EntityTypeId = entityTypeId };
-                _context.IndexEntries.Add(entryA);
+                entry = new Store.Model.IndexEntry() { RefId = id.RefId.Value, OriginId = originId, EntityTypeId = entityTypeId };
+                _context.IndexEntries.Add(entry);
                 _context.SaveChanges();
             }
 
-            return entryA;
+            return entry;
         }
 
         private Service.Model.Id ConvertStoreToService(Store.Model.IndexEntry entry)
@@ -582,56 +582,56 @@ namespace Telbezo.Index.Service
             return new IndexAttribute() { Type = (AttributeType)attribute.Type, Value = attribute.OriginalValue };
         }
 
-        private int FindIndexAttributeIdToMatch(Origin source, Origin target)
+        private int FindIndexEntryIdToMatch(Origin source, Origin target)
         {
             // find entities with attributes which are just adaped and aren't linked
             int sourceId = GetOriginId(source);
             // Looks for entries that have attributes newer than the entry's UpdatedAt, taking the
             // oldest such attribute first. This pass takes unlinked entries from the source
             // origin.
-            var matchAttributeId = _context.IndexAttributes
+            var matchEntryId = _context.IndexAttributes
                    .Where(x => x.CreatedAt > x.IndexEntry.UpdatedAt)
                    .Where(x => x.IndexEntry.EntityId == null && x.IndexEntry.OriginId == sourceId)
                    .OrderBy(x => x.CreatedAt)
                    .Select(x => x.IndexEntryId).Take(1).ToArray();
-            if (matchAttributeId.Any())
+            if (matchEntryId.Any())
             {
-                return matchAttributeId[0];
+                return matchEntryId[0];
             }
 
             // find entities with attributes which are just adaped and are already linked to other origin
             int targetId = GetOriginId(target);
-            matchAttributeId = _context.IndexAttributes
+            matchEntryId = _context.IndexAttributes
                   .Where(x => x.CreatedAt > x.IndexEntry.UpdatedAt)
                   .Where(x => x.IndexEntry.EntityId != null && x.IndexEntry.OriginId == sourceId)
                   .Where(x => !x.IndexEntry.Entity.IndexEntries.Any(y => y.OriginId == targetId))
                   .OrderBy(x => x.CreatedAt)
                   .Select(x => x.IndexEntryId).Take(1).ToArray();
-            if (matchAttributeId.Any())
+            if (matchEntryId.Any())
             {
-                return matchAttributeId[0];
+                return matchEntryId[0];
             }
 
-            matchAttributeId = _context.IndexAttributes
+            matchEntryId = _context.IndexAttributes
                   .Where(x => x.CreatedAt > x.IndexEntry.UpdatedAt)
                   .Where(x => x.IndexEntry.OriginId == sourceId)
                   .Where(x => x.IndexEntry.EntityId == null)
                   .OrderBy(x => x.CreatedAt)
                   .Select(x => x.IndexEntryId).Take(1).ToArray();
-            if (matchAttributeId.Any())
+            if (matchEntryId.Any())
             {
-                return matchAttributeId[0];
+                return matchEntryId[0];
             }
 
-            matchAttributeId = _context.IndexAttributes
+            matchEntryId = _context.IndexAttributes
                   .Where(x => x.CreatedAt > x.IndexEntry.UpdatedAt)
                   .Where(x => x.IndexEntry.EntityId != null && x.IndexEntry.OriginId == sourceId)
                   .Where(x => !x.IndexEntry.Entity.IndexEntries.Any(y => y.OriginId == targetId))
                   .OrderBy(x => x.CreatedAt)
                   .Select(x => x.IndexEntryId).Take(1).ToArray();
-            if (matchAttributeId.Any())
+            if (matchEntryId.Any())
             {
-                return matchAttributeId[0];
+                return matchEntryId[0];
             }
 
             // -1 means there is nothing left to match; the caller stops on any negative value.
@@ -697,7 +697,7 @@ namespace Telbezo.Index.Service
 
         private IEnumerable<Store.Model.IndexAttribute> AsStoreAttributes(IEnumerable<IndexAttribute> attributes)
         {
-            // CreatedAt is set to the current UTC time; FindIndexAttributeIdToMatch relies on it
+            // CreatedAt is set to the current UTC time; FindIndexEntryIdToMatch relies on it
             // being later than the entry's UpdatedAt.
             return attributes.Select(x =>
             {
@@ -713,17 +713,17 @@ namespace Telbezo.Index.Service
 
         private void SetIndexGroups(Store.Model.IndexEntry entry)
         {
-            var idxgs = _groupGenerator.GetGroups(entry.Attributes).Select(x => new Store.Model.IndexGroup() { IndexEntry = entry, Type = x.Item1, Value = x.Item2 }).ToList();
+            var groups = _groupGenerator.GetGroups(entry.Attributes).Select(x => new Store.Model.IndexGroup() { IndexEntry = entry, Type = x.Item1, Value = x.Item2 }).ToList();
 
             // The groups are joined into one string ordered by type and compared that way, so
             // unchanged groups cause no database write.
-            string origIdxgs = string.Join(",", entry.IndexGroups.OrderBy(x => x.Type).Select(x => $"{(int)x.Type}{x.Value}"));
-            string newIdxgs = string.Join(",", idxgs.OrderBy(x => x.Type).Select(x => $"{(int)x.Type}{x.Value}"));
+            string oldGroups = string.Join(",", entry.IndexGroups.OrderBy(x => x.Type).Select(x => $"{(int)x.Type}{x.Value}"));
+            string newGroups = string.Join(",", groups.OrderBy(x => x.Type).Select(x => $"{(int)x.Type}{x.Value}"));
 
-            if (!string.Equals(origIdxgs, newIdxgs))
+            if (!string.Equals(oldGroups, newGroups))
             {
                 entry.IndexGroups.Clear();
-                entry.IndexGroups.AddRange(idxgs.Select(x => new Store.Model.IndexGroup() { IndexEntry = entry, Type = x.Type, Value = x.Value }));
+                entry.IndexGroups.AddRange(groups.Select(x => new Store.Model.IndexGroup() { IndexEntry = entry, Type = x.Type, Value = x.Value }));
                 _context.SaveChanges();
             }
         }
@@ -827,57 +827,57 @@ namespace Telbezo.Index.Service
 
         private string GetEntityTypeName(int entityTypeId)
         {
-            var x = _entityTypes.Where(x => x.Value == entityTypeId).Select(x => x.Key).FirstOrDefault();
-            if (!string.IsNullOrEmpty(x))
+            var name = _entityTypes.Where(x => x.Value == entityTypeId).Select(x => x.Key).FirstOrDefault();
+            if (!string.IsNullOrEmpty(name))
             {
-                return x;
+                return name;
             }
 
             lock (_lock)
             {
-                x = _entityTypes.Where(x => x.Value == entityTypeId).Select(x => x.Key).FirstOrDefault();
-                if (!string.IsNullOrEmpty(x))
+                name = _entityTypes.Where(x => x.Value == entityTypeId).Select(x => x.Key).FirstOrDefault();
+                if (!string.IsNullOrEmpty(name))
                 {
-                    return x;
+                    return name;
                 }
 
-                x = _context.EntityTypes.Where(x => x.Id == entityTypeId).Select(x => x.Name).FirstOrDefault();
+                name = _context.EntityTypes.Where(x => x.Id == entityTypeId).Select(x => x.Name).FirstOrDefault();
                 // An unknown entity type id throws, unlike GetOrigin, which returns null for an
                 // unknown origin.
-                if (string.IsNullOrEmpty(x))
+                if (string.IsNullOrEmpty(name))
                 {
                     throw new Exception($"entityTypeId {entityTypeId} unknown");
                 }
 
-                _entityTypes.Add(x, entityTypeId);
-                return x;
+                _entityTypes.Add(name, entityTypeId);
+                return name;
             }
         }
 
         private Origin GetOrigin(int originId)
         {
-            var w = _origins.Where(x => x.Value == originId).Select(x => x.Key).FirstOrDefault();
-            if (w != null)
+            var origin = _origins.Where(x => x.Value == originId).Select(x => x.Key).FirstOrDefault();
+            if (origin != null)
             {
-                return w;
+                return origin;
             }
 
             lock (_lock)
             {
-                w = _origins.Where(x => x.Value == originId).Select(x => x.Key).FirstOrDefault();
-                if (w != null)
+                origin = _origins.Where(x => x.Value == originId).Select(x => x.Key).FirstOrDefault();
+                if (origin != null)
                 {
-                    return w;
+                    return origin;
                 }
 
                 var o = _context.Origins.Where(x => x.Id == originId).FirstOrDefault();
                 if (o != null)
                 {
-                    w = new Origin(o.Tenant, o.Provider);
-                    _origins.Add(w, originId);
+                    origin = new Origin(o.Tenant, o.Provider);
+                    _origins.Add(origin, originId);
                 }
 
-                return w;
+                return origin;
             }
         }
 
