@@ -377,9 +377,9 @@ namespace Telbezo.Index.Service
             var candidateAttr = CalcLikeness(attributes, candidates);
 
             SearchResult result = new SearchResult();
-            // Likeness is compared through its numeric enum value, so the minimum depends on how
-            // the enum members are ordered.
-            result.Ids.AddRange(candidateAttr.Where(x => (int)x.Item1 >= (int)request.MinimumLikeness.OrDefault()).Select(x => new SearchResultId()
+            // Likeness is compared through its enum value, so the minimum depends on how the enum
+            // members are numbered.
+            result.Ids.AddRange(candidateAttr.Where(x => x.Item1 >= request.MinimumLikeness.OrDefault()).Select(x => new SearchResultId()
             {
                 RefId = x.Item2.RefId,
                 Origin = x.Item2.Origin,
