@@ -8,10 +8,8 @@ public class IndexGroupGenerator {
     /// Only the first attribute of each type counts. For example, family name "Smith", given name
     /// "John" and ssn "1234567" give "sm", "smj" and "12345".
     /// </summary>
-    public
-        (GroupType, string)[] GetGroups(IEnumerable<IndexAttribute> attributes) {
-        var tuples =
-            new List<Tuple<GroupType, string>>();
+    public (GroupType, string)[] GetGroups(IEnumerable<IndexAttribute> attributes) {
+        var tuples = new List<Tuple<GroupType, string>>();
 
         var familyName = attributes.Where(x => x.Type == AttributeType.Familyname).Select(x => x.Value)
             .FirstOrDefault();
