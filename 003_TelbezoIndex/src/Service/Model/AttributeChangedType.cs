@@ -13,7 +13,7 @@ namespace Telbezo.Index.Service.Model
   }
 
   /// <summary>
-  /// Numbers must match Store.Model.AttributeType, which uses the same values in a different order.
+  /// Numbers must match Store.Model.AttributeType, which has the same members and more.
   /// </summary>
   public enum AttributeType {
     [pbr::OriginalName("NONE")] None = 0,
