@@ -584,7 +584,7 @@ namespace Telbezo.Index.Service
 
         private int FindIndexEntryIdToMatch(Origin source, Origin target)
         {
-            // find entities with attributes which are just adaped and aren't linked
+            // find entries with attributes which have just changed and aren't linked
             int sourceId = GetOriginId(source);
             // Looks for entries that have attributes newer than the entry's UpdatedAt, taking the
             // oldest such attribute first. This pass takes unlinked entries from the source
@@ -599,7 +599,7 @@ namespace Telbezo.Index.Service
                 return matchEntryId[0];
             }
 
-            // find entities with attributes which are just adaped and are already linked to other origin
+            // find entries with attributes which have just changed and are already linked to other origin
             int targetId = GetOriginId(target);
             matchEntryId = _context.IndexAttributes
                   .Where(x => x.CreatedAt > x.IndexEntry.UpdatedAt)
